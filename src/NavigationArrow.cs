@@ -1,0 +1,51 @@
+using UnityEngine;
+
+
+public class NavigationArrow : MonoBehaviour
+{
+    public GameObject arrow;
+
+    public GameObject musteri;
+    public GameObject hedef;
+
+    // Hızlılık Ayarı
+    public float speed = 5;
+    bool control = true;
+
+    void Start()
+    {
+
+
+    }
+
+    void FixedUpdate()
+    {
+        // Lookups repeat every fixed step until the passenger is active; then these references
+        // stay fixed.
+        if (control)
+        {
+            musteri = GameObject.Find("m0");
+            hedef = GameObject.Find("h0");
+
+            // Taxi İş aktif ise kontrol iptaldir
+            if (musteri.activeSelf)
+            {
+                control = false;
+            }
+        }
+
+        // Ok'un musteriye yada hedefe donmesi
+        if (musteri.activeSelf)
+        {
+            GameLayer.Navigate(arrow, musteri, speed);
+
+        }
+        else if (hedef.activeSelf)
+        {
+            GameLayer.Navigate(arrow, hedef, speed);
+
+        }
+
+
+    }
+}
