@@ -35,5 +35,14 @@ public class CarSelectionButtons : MonoBehaviour {
 	
 	public void LeftButtonCarSelect()
 	{
+	DeactiveAll();
+		selection--;
+		// Before the first car it wraps to the last.
+		if(selection < 0)
+		{
+		selection=carlist.Length-1;
+		}
+	Debug.Log(selection);
+	carlist[selection].SetActive(true);
 	}
 }

@@ -14,14 +14,15 @@ public class LevelManager : MonoBehaviour {
 	public GameObject level10_musteri,level10_hedef,level10_taxi;
 	public GameObject level11_musteri,level11_hedef,level11_taxi;
     /// <summary>
-    /// argTaxi is accepted but never applied; only the customer and destination are moved to the
-    /// level's markers.
+    /// Moves the customer, the destination and the taxi to the level's markers.
     /// </summary>
     void targetCoordinates(GameObject argMusteri,GameObject argHedef,GameObject argTaxi){
         musteri.transform.position = argMusteri.transform.position;
         musteri.transform.eulerAngles = argMusteri.transform.eulerAngles;
 		hedef.transform.position = argHedef.transform.position;
 		hedef.transform.eulerAngles = argHedef.transform.eulerAngles;
+		taxi.transform.position = argTaxi.transform.position;
+		taxi.transform.eulerAngles = argTaxi.transform.eulerAngles;
     }
 	// Use this for initialization  
 	void Start () {

@@ -89,8 +89,8 @@ public class MainMenuButtons : MonoBehaviour
 	
 	public void settingsOkButton ()
 	{
-		// Closing with OK leaves fxtext hidden, unlike the steering buttons, which show it again.
 		panel.SetActive (false);
+		fxtext.SetActive (true);
 	}
 	
 	public void optionsButton ()

@@ -17,6 +17,7 @@ public class MissionCompButtons : MonoBehaviour
 	}
 	
 	string nextLevelUpperCaseWithNum;
+	int digitStart, currentLevelNum;
 	
 	[System.NonSerialized]
 	public bool debugmod;
@@ -47,11 +48,11 @@ public class MissionCompButtons : MonoBehaviour
 		string s = MadLevelManager.MadLevel.arguments.ToString();
 		// Scans back over trailing digits so both one- and two-digit level numbers parse; with no
 		// trailing digits the empty substring makes int.Parse throw.
-		int digitStart = s.Length;
+		digitStart = s.Length;
 		while (digitStart > 0 && char.IsDigit(s[digitStart-1])) {
 			digitStart--;
 		}
-		int currentLevelNum = int.Parse(s.Substring(digitStart));
+		currentLevelNum = int.Parse(s.Substring(digitStart));
 		
 		// The next-level button is hidden only when the current level equals maxLevel exactly.
 		if(maxLevel == currentLevelNum){
@@ -68,11 +69,11 @@ public class MissionCompButtons : MonoBehaviour
 	public void NextLevelButton(){
 		
 		string levelName = MadLevelManager.MadLevel.arguments.ToString();
-		// Only the last character is incremented, so "level9" becomes "level10", but "level10"
-		// becomes "level11" and "level19" becomes "level110".
-		int nextLevelNum = int.Parse(levelName[levelName.Length-1].ToString());
+		// The whole level number found in Start is incremented, so "level9" becomes "level10" and
+		// "level19" becomes "level20".
+		int nextLevelNum = currentLevelNum;
 		nextLevelNum++;
-		levelName = levelName.Substring(0,levelName.Length-1);
+		levelName = levelName.Substring(0,digitStart);
 		levelName += nextLevelNum.ToString();
 		// The argument is set before loading, so LevelManager in the reloaded scene places the
 		// next level's objects.

@@ -15,7 +15,7 @@ public class LevelTests : SceneTest
 	}
 
 	[Fact]
-	public void LevelArgumentPlacesCustomerAndDestination()
+	public void LevelArgumentPlacesCustomerDestinationAndTaxi()
 	{
 		LevelManager level = Add<LevelManager>("level");
 		level.musteri = new GameObject("m0");
@@ -24,12 +24,14 @@ public class LevelTests : SceneTest
 		for (int n = 1; n <= 11; n++)
 			foreach (string kind in new[] { "musteri", "hedef", "taxi" })
 				typeof(LevelManager).GetField("level" + n + "_" + kind).SetValue(level, At(kind + n, n, kind.Length));
-		level.level10_hedef.transform.eulerAngles = new Vector3(0, 90, 0);
+		level.level10_hedef.transform.eulerAngles = level.level10_taxi.transform.eulerAngles = new Vector3(0, 90, 0);
 		MadLevel.arguments = "level10";
 		Send(level, "Start");
 		Assert.Equal(new Vector3(10, 0, 7), level.musteri.transform.position);
 		Assert.Equal(new Vector3(10, 0, 5), level.hedef.transform.position);
 		Assert.Equal(90, level.hedef.transform.eulerAngles.y);
+		Assert.Equal(new Vector3(10, 0, 4), level.taxi.transform.position);
+		Assert.Equal(90, level.taxi.transform.eulerAngles.y);
 	}
 
 	[Fact]
@@ -135,14 +137,16 @@ public class LevelTests : SceneTest
 		return mission;
 	}
 
-	[Fact]
-	public void NextLevelUnlocksAndStartsIt()
+	[Theory]
+	[InlineData("level1", "level2", "Level 2")]
+	[InlineData("level19", "level20", "Level 20")]
+	public void NextLevelUnlocksAndStartsIt(string level, string next, string unlocked)
 	{
-		MissionCompButtons mission = Mission("level1", 11);
+		MissionCompButtons mission = Mission(level, 27);
 		Assert.True(mission.NextLevelBtn.activeSelf);
 		mission.NextLevelButton();
-		Assert.Equal("level2", MadLevel.arguments);
-		Assert.False(MadLevelProfile.IsLocked("Level 2"));
+		Assert.Equal(next, MadLevel.arguments);
+		Assert.False(MadLevelProfile.IsLocked(unlocked));
 		Assert.Equal("level1", Application.loadedLevelName);
 	}
 

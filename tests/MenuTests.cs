@@ -37,6 +37,10 @@ public class MenuTests : SceneTest
 	{
 		MainMenuButtons menu = Menu();
 		menu.optionsButton();
+		menu.settingsOkButton();
+		Assert.False(menu.panel.activeSelf);
+		Assert.True(menu.fxtext.activeSelf);
+		menu.optionsButton();
 		Assert.True(menu.panel.activeSelf);
 		Assert.False(menu.fxtext.activeSelf);
 		menu.gameObject.SendMessage(button);

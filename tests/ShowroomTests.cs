@@ -41,7 +41,7 @@ public class ShowroomTests : SceneTest
 	}
 
 	[Fact]
-	public void SimpleShowroomRightWraps()
+	public void SimpleShowroomRightAndLeftWrap()
 	{
 		CarSelectionButtons room = Add<CarSelectionButtons>("buttons");
 		room.carlist = Cars();
@@ -51,8 +51,9 @@ public class ShowroomTests : SceneTest
 		Assert.Equal("sahin", Shown(room.carlist));
 		room.RightButtonCarSelect();
 		Assert.Equal("audi", Shown(room.carlist));
-		room.RightButtonCarSelect();
-		room.RightButtonCarSelect();
+		room.LeftButtonCarSelect();
+		room.LeftButtonCarSelect();
+		Assert.Equal("eldorado", Shown(room.carlist));
 		room.RightButtonCarSelect();
 		Assert.Equal("sahin", Shown(room.carlist));
 	}
