@@ -212,6 +212,7 @@ static class Program
 		played = true;
 		Step("Next");
 		mission.NextLevelButton();
+		Step("Level 2 locked " + MadLevelProfile.IsLocked("Level 2") + ", loading " + Application.loadedLevelName);
 	}
 
 	static GameObject Marker(float x, float z)
