@@ -178,6 +178,7 @@ static class Program
 		customer.gameObject.AddComponent<Collider>();
 		customer.human = customer.musteri = level.musteri = customer.gameObject;
 		customer.hedef = level.hedef = new GameObject("h0");
+		customer.hedef.SetActive(false);
 		customer.taxi = level.taxi = taxi;
 		for (int n = 1; n <= 11; n++)
 		{

@@ -20,27 +20,31 @@ public class NavigationArrow : MonoBehaviour
 
     void FixedUpdate()
     {
-        // Lookups repeat every fixed step until the passenger is active; then these references
-        // stay fixed.
+        // Lookups repeat every fixed step until the passenger is active; then its reference stays
+        // fixed, and the destination is looked up until it is found.
         if (control)
         {
             musteri = GameObject.Find("m0");
             hedef = GameObject.Find("h0");
 
             // Taxi İş aktif ise kontrol iptaldir
-            if (musteri.activeSelf)
+            if (musteri != null && musteri.activeSelf)
             {
                 control = false;
             }
         }
+        if (hedef == null)
+        {
+            hedef = GameObject.Find("h0");
+        }
 
         // Ok'un musteriye yada hedefe donmesi
-        if (musteri.activeSelf)
+        if (musteri != null && musteri.activeSelf)
         {
             GameLayer.Navigate(arrow, musteri, speed);
 
         }
-        else if (hedef.activeSelf)
+        else if (hedef != null && hedef.activeSelf)
         {
             GameLayer.Navigate(arrow, hedef, speed);
 

@@ -113,14 +113,17 @@ public class LevelTests : SceneTest
 	{
 		NavigationArrow nav = Add<NavigationArrow>("nav");
 		nav.arrow = new GameObject("arrow");
+		Send(nav, "FixedUpdate");
 		GameObject customer = At("m0", 10, 0);
-		At("h0", -10, 0);
+		GameObject destination = At("h0", -10, 0);
+		destination.SetActive(false);
 		Send(nav, "FixedUpdate");
 		Assert.Equal(9, nav.arrow.transform.eulerAngles.y, 3);
 		for (int i = 0; i < 200; i++)
 			Send(nav, "FixedUpdate");
 		Assert.Equal(90, nav.arrow.transform.eulerAngles.y, 1);
 		customer.SetActive(false);
+		destination.SetActive(true);
 		for (int i = 0; i < 200; i++)
 			Send(nav, "FixedUpdate");
 		Assert.Equal(0, Mathf.DeltaAngle(nav.arrow.transform.eulerAngles.y, -90), 1);
