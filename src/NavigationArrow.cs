@@ -33,7 +33,7 @@ public class NavigationArrow : MonoBehaviour
                 control = false;
             }
         }
-        if (hedef == null)
+        else if (hedef == null)
         {
             hedef = GameObject.Find("h0");
         }
