@@ -58,7 +58,7 @@ carLocked[0] = false;
 		carlist[l].SetActive(false);
 		
 		carlist[selection].SetActive(true);
-		shb();
+		SaveCarStats();
 	}
 	void UpdateCarlist()
 	{
@@ -66,12 +66,12 @@ carLocked[0] = false;
 		carlist[l].SetActive(false);
 		
 		carlist[selection].SetActive(true);
-		shb();
+		SaveCarStats();
 	}
 	/// <summary>
 	/// Saves the shown car's ratings; an index outside 0–3 leaves earlier values in place.
 	/// </summary>
-	void shb()
+	void SaveCarStats()
 	{
 		if(selection == 0)
 		{
