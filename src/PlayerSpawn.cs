@@ -52,12 +52,12 @@ public class PlayerSpawn : MonoBehaviour
 		}
 		
 		// The clone is found by name, so each car template must be named "taxi".
-		GameObject get_Car = GameObject.Find("taxi(Clone)");
-		get_Car.GetComponent<CarControllerV2>().handBrakeGui=handbrake;
-		get_Car.GetComponent<CarControllerV2>().brakePedal=brake;
-		get_Car.GetComponent<CarControllerV2>().gasPedal=gas;
-		get_Car.GetComponent<CarControllerV2>().leftArrow=left;
-		get_Car.GetComponent<CarControllerV2>().rightArrow=right;
+		GameObject car = GameObject.Find("taxi(Clone)");
+		car.GetComponent<CarControllerV2>().handBrakeGui=handbrake;
+		car.GetComponent<CarControllerV2>().brakePedal=brake;
+		car.GetComponent<CarControllerV2>().gasPedal=gas;
+		car.GetComponent<CarControllerV2>().leftArrow=left;
+		car.GetComponent<CarControllerV2>().rightArrow=right;
 	}
 	
 }
