@@ -45,14 +45,13 @@ public class MissionCompButtons : MonoBehaviour
 			Debug.Log("nxt"+nextLevelUpperCaseWithNum);
 		}
 		
-		string s = MadLevelManager.MadLevel.arguments.ToString();
 		// Scans back over trailing digits so both one- and two-digit level numbers parse; with no
 		// trailing digits the empty substring makes int.Parse throw.
-		digitStart = s.Length;
-		while (digitStart > 0 && char.IsDigit(s[digitStart-1])) {
+		digitStart = levelName.Length;
+		while (digitStart > 0 && char.IsDigit(levelName[digitStart-1])) {
 			digitStart--;
 		}
-		currentLevelNum = int.Parse(s.Substring(digitStart));
+		currentLevelNum = int.Parse(levelName.Substring(digitStart));
 		
 		// The next-level button is hidden only when the current level equals maxLevel exactly.
 		if(maxLevel == currentLevelNum){
